@@ -30,7 +30,7 @@ public class SWRVE_Attributes_Manager : SingletonBehaviour<SWRVE_Attributes_Mana
             attributes.Add(curLvl.name + "_top_cash_erned", stat.TopCashErned.ToString());
 
             attributes.Add("career_Level", LevelsManager.ModeStat.Career.TopReachedLevel.ToString());
-            attributes.Add("endless_Level", LevelsManager.ModeStat.Career.TopReachedLevel.ToString());
+            attributes.Add("endless_Level", LevelsManager.ModeStat.Endless.TopReachedLevel.ToString());
 
             // Every car's prefabId must be unique, because Dictionary.Add throws ArgumentException
             // on a duplicate key.

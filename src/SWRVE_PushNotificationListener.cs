@@ -3,6 +3,11 @@ using UnityEngine;
 
 public class SWRVE_PushNotificationListener : MonoBehaviour
 {
+    void Start()
+    {
+        SwrveComponent.Instance.SDK.PushNotificationListener = CustomPushNotificationListener.Instance;
+    }
+
     /// <summary>
     /// Handles both a received notification and an app launch from one in the same way, by storing
     /// any pending rewards.

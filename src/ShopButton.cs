@@ -65,9 +65,9 @@ public class ShopButton : MenuButtonSWRVE
 		if (shopItem != null && shopItem.promotionOn) {
 			timeSpan = DateTime.Now;
 			if (shopItem.checkTimerTextNull) {
-				// Countdown to midnight, e.g. 22:15:20 shows "1h 45m 40s". Minutes and seconds
-				// count from 60, not 59, so 22:15:00 shows "1h 45m 60s".
-				shopItem.promotionTimer.text = (23 - timeSpan.Hour).ToString () + "h " + (60 - timeSpan.Minute).ToString() + "m " + (60 - timeSpan.Second).ToString() + "s " ;
+				// Countdown to midnight, e.g. 22:15:20 shows "1h 44m 40s".
+				int left = 86400 - (int)timeSpan.TimeOfDay.TotalSeconds;
+				shopItem.promotionTimer.text = (left / 3600).ToString () + "h " + (left / 60 % 60).ToString() + "m " + (left % 60).ToString() + "s " ;
 			}
 		}
         

@@ -1,0 +1,7 @@
+public enum FaceBookIconBehaviourType
+{
+    FACEBOOK_ICON,
+    LOADING,
+    HIDE,
+    CRASH
+}

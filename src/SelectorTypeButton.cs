@@ -1,0 +1,5 @@
+public enum SelectorTypeButton
+{
+    NEXT_LOOP,
+    PREVIOUS_LOOP
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Counts timeToEnd (seconds of scaled game time) down to 0 while run is set, then sets finished.
+/// </summary>
+public class TimeCount : MonoBehaviour
+{
+    public float timeToEnd;
+    public bool run;
+    public bool finished;
+
+    void Update()
+    {
+        if (!run)
+            return;
+
+        timeToEnd -= Time.deltaTime;
+        if (timeToEnd <= 0)
+        {
+            timeToEnd = 0;
+            run = false;
+            finished = true;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+public enum WatchVideoButton
+{
+    HEALTH,
+    FUEL_UP,
+    CASH,
+    NITRO,
+    SHIELD
+}

@@ -1,0 +1,10 @@
+// Replacement for the Swrve SDK's in-app message listener interface.
+namespace Swrve.Messaging
+{
+    public interface ISwrveMessageListener
+    {
+        void OnShow(SwrveMessageFormat format);
+        void OnShowing(SwrveMessageFormat format);
+        void OnDismiss(SwrveMessageFormat format);
+    }
+}
