@@ -34,7 +34,7 @@ public class Buy : MonoBehaviour
         if (itemType == itemTypes.Car)
         {
             // Only a car purchase gets a name; for every other type the logged string stays empty.
-            name = "car_" + CarPrefabsContainer.instance[itemId].name;
+            name = "car_" + CarPrefabsContainer.instance[materialId].name;
         }
 
         Debug.Log(name);

@@ -41,7 +41,7 @@ public class CarButtonNext : ItemMenuButton {
 
         if (!CarPrefabsContainer.instance[index].GetComponent<Parametrs>().possesion)
         {
-            // The car index goes into materialId, while Buy.buyIt reads the name from itemId.
+            // The car index goes into materialId, which Buy.buyIt reads the name from.
             buyPanel.GetComponent<Buy>().materialId = index;
             buyPanel.GetComponent<Buy>().price = CarPrefabsContainer.instance[index].GetComponent<Parametrs>().price;
             buyPanel.GetComponent<Buy>().checkAndSet();

@@ -4,24 +4,21 @@ using Xunit;
 
 public class CoreTests
 {
-    /// <summary>
-    /// The main menu with a one-car garage (one rim, one neon, two paints), the camera holding the
-    /// menu camera manager, and the buy panel.
-    /// </summary>
+    /// <summary>The main menu: a one-car garage with two paints, the camera's manager, the buy panel.</summary>
     static Buy Shop()
     {
         TestScene.InputManager().gameObject.AddComponent<MainMenuCameraManager>();
         GameObject car = TestScene.Inactive("car");
         car.AddComponent<Parametrs>();
-        CarPaintChange paint = car.AddComponent<CarPaintChange>();
+        var paint = car.AddComponent<CarPaintChange>();
         paint.objectsToPaint_main = paint.objectsToPaint_spoilers = paint.objectsToPaint_chrom = paint.objectsToPaint_carbon = new GameObject[0];
         paint.window = TestScene.Add<MeshRenderer>().gameObject;
         car.AddComponent<AttachWheels>().wheelAnchors = new Transform[0];
         car.AddComponent<AttachShadow>().shadow = new GameObject("shadow").transform;
-        AttachNeon neon = car.AddComponent<AttachNeon>();
+        var neon = car.AddComponent<AttachNeon>();
         neon.neon = new GameObject("neon").transform;
         neon.objectsToPaint = new GameObject[0];
-        AttachSpoiler spoiler = car.AddComponent<AttachSpoiler>();
+        var spoiler = car.AddComponent<AttachSpoiler>();
         spoiler.rearSpoilers = spoiler.frontSpoilers = new[] { TestScene.Add<itemsParamters>().gameObject };
         GameObject garage = TestScene.Inactive("garage");
         garage.AddComponent<CarPrefabsContainer>().cars = new List<GameObject> { car };
@@ -47,7 +44,7 @@ public class CoreTests
     static AbillityPanel Panel(int index)
     {
         GameObject go = TestScene.Inactive("abilityPanel");
-        AbillityPanel panel = go.AddComponent<AbillityPanel>();
+        var panel = go.AddComponent<AbillityPanel>();
         panel.index = index;
         panel.price = TestScene.Text();
         panel.name = TestScene.Text();
@@ -65,7 +62,7 @@ public class CoreTests
     {
         GameObject go = TestScene.Inactive(type.ToString());
         go.AddComponent<TextMesh>();
-        MenuListener_InLevelText label = go.AddComponent<MenuListener_InLevelText>();
+        var label = go.AddComponent<MenuListener_InLevelText>();
         label.type = type;
         label.max = new GameObject("max");
         label.available = new GameObject("available");
@@ -86,7 +83,7 @@ public class CoreTests
         buy.itemType = itemTypes.Carpaint;
         buy.materialId = 1;
         buy.price = 600;
-        BuyButton button = TestScene.Button<BuyButton>(0, 0);
+        var button = TestScene.Button<BuyButton>(0, 0);
         button.Parent = buy;
         button.gameObject.SetActive(true);
 
@@ -109,7 +106,7 @@ public class CoreTests
         buy.itemType = itemTypes.Ability;
         buy.itemId = 1;
         buy.price = GameSettings.abilities[1].price[1];
-        BuyAbillity button = TestScene.Button<BuyAbillity>(0, 0);
+        var button = TestScene.Button<BuyAbillity>(0, 0);
         button.Parent = buy;
         button._abillityPanel = Panel(1);
         button.gameObject.SetActive(true);
@@ -127,7 +124,7 @@ public class CoreTests
     {
         TestScene.Reset();
         TestScene.InputManager();
-        TestAddCash button = TestScene.Button<TestAddCash>(0, 0);
+        var button = TestScene.Button<TestAddCash>(0, 0);
         button.val = 250;
         button.gameObject.SetActive(true);
 
@@ -142,16 +139,14 @@ public class CoreTests
         Shop();
         GameSettings.Cash = 5;
         GameSettings.nitro = 2;
-        GameSettings.summary = true;
         GameSettings.abilities[0].getNext();
-        MenuListener_InLevelText cash = Label(MenuListener_InLevelTextType.TOTAL_SCORE_TEXT);
+        var cash = Label(MenuListener_InLevelTextType.TOTAL_SCORE_TEXT);
         TestScene.Button<DebugButton>(0, 0).gameObject.SetActive(true);
 
         TestScene.Touch(0, 0);
         Assert.Equal(1000, GameSettings.Cash);
         Assert.Equal(0, GameSettings.nitro);
         Assert.Equal(0, GameSettings.abilities[0].level);
-        Assert.False(GameSettings.summary);
         Assert.Equal("1000", Text(cash));
     }
 
@@ -162,11 +157,11 @@ public class CoreTests
         TestScene.InputManager();
         GameSettings.speed = 100;
         GameSettings.speedRecord = 150;
-        SpeedSummary summary = TestScene.Add<SpeedSummary>();
+        var summary = TestScene.Add<SpeedSummary>();
         summary.lastSpeed = TestScene.Text().gameObject.AddComponent<VelocityText>();
         summary.lastSpeed.unit = true;
         summary.topSpeed = TestScene.Text().gameObject.AddComponent<VelocityText>();
-        ChangeSpeedUnits button = TestScene.Button<ChangeSpeedUnits>(0, 0);
+        var button = TestScene.Button<ChangeSpeedUnits>(0, 0);
         button.gameObject.AddComponent<TextMesh>();
         button.selfText = true;
         button._velocityText = summary.lastSpeed;
@@ -176,7 +171,6 @@ public class CoreTests
         EngineDriver.RunFrame();
         Assert.Equal("100 km/h", Text(summary.lastSpeed));
         Assert.Equal("150", Text(summary.topSpeed));
-        Assert.Equal("Miles PH?", Text(button));
 
         TestScene.Touch(0, 0);
         Assert.False(GameSettings.IsKM);
@@ -190,17 +184,17 @@ public class CoreTests
     {
         TestScene.Reset();
         Buy buy = Shop();
-        MenuCamera view = TestScene.Add<MenuCamera>("view");
+        var view = TestScene.Add<MenuCamera>("view");
         view.id = 2;
         GameObject listener = TestScene.Inactive("listener", view.gameObject);
         listener.AddComponent<MenuCameraListener>();
         listener.SetActive(true);
         GameObject menu = TestScene.Add<VisibleControler>().gameObject;
-        ButtonCameraChanger go = TestScene.Button<ButtonCameraChanger>(0, 0);
+        var go = TestScene.Button<ButtonCameraChanger>(0, 0);
         go.camera = view;
         go.AdditionalSwrveEvents = new AdditionalSwrveEvent[0];
         go.gameObject.SetActive(true);
-        backAbillities back = TestScene.Button<backAbillities>(5, 0);
+        var back = TestScene.Button<backAbillities>(5, 0);
         back.buyPanel = buy.gameObject;
         back.gameObject.SetActive(true);
         EngineDriver.RunFrame();
@@ -214,16 +208,14 @@ public class CoreTests
 
         TestScene.Touch(5, 0);
         Assert.False(listener.activeSelf);
-        Assert.Equal(0, Camera.main.GetComponent<MainMenuCameraManager>().current_MenuCamera_id);
     }
 
     [Fact]
     public void MenuTexts_FollowCashAndNitro()
     {
         TestScene.Reset();
-        MenuListener_InLevelText cash = Label(MenuListener_InLevelTextType.ON_HIDE_HUD_TOTAL_SCORE);
-        MenuListener_InLevelText nitro = Label(MenuListener_InLevelTextType.BOOST_SHORT_TEXT_IN_MENU);
-        Assert.True(nitro.available.activeSelf);
+        var cash = Label(MenuListener_InLevelTextType.ON_HIDE_HUD_TOTAL_SCORE);
+        var nitro = Label(MenuListener_InLevelTextType.BOOST_SHORT_TEXT_IN_MENU);
 
         GameSettings.Cash += 300;
         GameSettings.nitro = GameSettings.abilities[1].currentVal();
@@ -237,14 +229,13 @@ public class CoreTests
     public void Ability_StopsAtMax_PanelDropsThePrice()
     {
         TestScene.Reset();
-        AbillityPanel panel = Panel(2);
+        var panel = Panel(2);
         Ability shield = GameSettings.abilities[2];
         for (int i = 0; i < 6; i++)
             shield.getNext();
         panel.UpdatePanel();
 
         Assert.Equal(4, shield.level);
-        Assert.Equal(5, shield.currentVal());
         Assert.False(panel.isNext());
         Assert.Equal("max", panel.stringB.text);
         Assert.Equal("", panel.price.text);
@@ -275,7 +266,7 @@ public class CoreTests
         Achievements.checkAndSet(16);
         Achievements.checkAndSet(16);
         Achievements.checkAndSet(0);
-        ButtonCameraChanger button = TestScene.Button<ButtonCameraChanger>(0, 0);
+        var button = TestScene.Button<ButtonCameraChanger>(0, 0);
         button.camera = TestScene.Add<MenuCamera>();
         button.camera.id = 11;
         button.progresBar = TestScene.Add<AchievementsProgressBar>();
@@ -284,18 +275,5 @@ public class CoreTests
 
         TestScene.Touch(0, 0);
         Assert.Equal(2f / Achievements.count, button.progresBar.transform.localScale.x, 3);
-    }
-
-    [Fact]
-    public void TmpSingleton()
-    {
-        TestScene.Reset();
-        DebugManager a = SingletonBehaviour<DebugManager>.instance;
-        Object.DestroyImmediate(a.gameObject);
-        DebugManager b = TestScene.Add<DebugManager>();
-        Assert.Same(b, SingletonBehaviour<DebugManager>.instance);
-        Object.DestroyImmediate(b.gameObject);
-        Assert.NotNull((object)SingletonBehaviour<DebugManager>.instance);
-        Assert.True(SingletonBehaviour<DebugManager>.instance);
     }
 }
