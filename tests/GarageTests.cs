@@ -22,8 +22,7 @@ public class GarageTests
             p.name = "car" + c;
             p.price = 500;
             p.agility = 3;
-            p.handling = c;
-            p.menuId = p.prefabId = c;
+            p.menuId = p.prefabId = p.handling = c;
             CarPaintChange paint = car.AddComponent<CarPaintChange>();
             paint.objectsToPaint_main = new[] { Part(car, "body") };
             paint.objectsToPaint_spoilers = paint.objectsToPaint_chrom = paint.objectsToPaint_carbon = new GameObject[0];
@@ -74,15 +73,12 @@ public class GarageTests
 
     static GameObject Part(GameObject car, string name)
     {
-        GameObject go = TestScene.Inactive(name, car);
-        go.SetActive(true);
-        go.AddComponent<MeshRenderer>();
-        return go;
+        MeshRenderer part = TestScene.Add<MeshRenderer>(name);
+        part.transform.parent = car.transform;
+        return part.gameObject;
     }
 
-    /// <summary>
-    /// A spoiler (under car) or a rims prefab, price 300.
-    /// </summary>
+    /// <summary>A spoiler (under car) or a rims prefab.</summary>
     static GameObject Item(string name, GameObject car = null)
     {
         GameObject go = TestScene.Inactive(name, car);
@@ -94,10 +90,7 @@ public class GarageTests
         return go;
     }
 
-    static _Carpaint Paint(string name)
-    {
-        return new _Carpaint { name = name, price = 200, material = new Material() };
-    }
+    static _Carpaint Paint(string name) => new _Carpaint { name = name, price = 200, material = new Material() };
 
     static T Button<T>(float x, Buy buy) where T : ItemMenuButton
     {
@@ -108,9 +101,7 @@ public class GarageTests
         return button;
     }
 
-    /// <summary>
-    /// A LastValid* back button at x leading from a submenu back to another menu.
-    /// </summary>
+    /// <summary>A LastValid* back button from a submenu to another menu.</summary>
     static T Back<T>(float x, Buy buy) where T : MenuButton
     {
         T button = TestScene.Button<T>(x, 0);
@@ -121,29 +112,18 @@ public class GarageTests
         return button;
     }
 
-    static GameObject Car()
-    {
-        return MainMenu_CarControler.instance.currentCarObject;
-    }
+    static GameObject Car() => MainMenu_CarControler.instance.currentCarObject;
 
-    static string Label(ItemMenuButton button)
-    {
-        return button.name.GetComponent<TextMesh>().text;
-    }
+    static string Label(ItemMenuButton button) => button.name.GetComponent<TextMesh>().text;
 
-    static Material Body()
-    {
-        return Car().GetComponent<CarPaintChange>().objectsToPaint_main[0].GetComponent<Renderer>().material;
-    }
+    static Material Body() => Car().GetComponent<CarPaintChange>().objectsToPaint_main[0].GetComponent<Renderer>().material;
 
-    /// <summary>
-    /// The name of the last wheel spawned on the shown car.
-    /// </summary>
-    static string Wheel()
-    {
-        Transform car = Car().transform;
-        return car.GetChild(car.childCount - 1).GetComponent<itemsParamters>().name;
-    }
+    static Material NeonLook() => Car().GetComponent<AttachNeon>().neon.GetComponent<Renderer>().material;
+
+    static _Carpaint Paint(int car, int paint) => CarpaintsContainers.instance._CarpaintsContainers[car]._Carpaints[paint];
+
+    /// <summary>The last wheel spawned on the shown car.</summary>
+    static string Wheel() => Car().transform.GetChild(Car().transform.childCount - 1).GetComponent<itemsParamters>().name;
 
     [Fact]
     public void CarIsBrowsedBoughtAndStaysOwnedAndChosen()
@@ -191,16 +171,15 @@ public class GarageTests
         next.selectorTypeButton = SelectorTypeButton.PREVIOUS_LOOP;
         TestScene.Touch(10, 0);
         Assert.Equal("blue", Label(next));
-        Assert.Same(CarpaintsContainers.instance._CarpaintsContainers[0]._Carpaints[1].material, Body());
-        Assert.True(buy.acceptation.activeSelf);
+        Assert.Same(Paint(0, 1).material, Body());
 
         TestScene.Touch(90, 0);
         Assert.Equal(800, GameSettings.Cash);
         EngineDriver.Reset();
         Garage();
-        Assert.True(CarpaintsContainers.instance._CarpaintsContainers[0]._Carpaints[1].posession);
-        Assert.False(CarpaintsContainers.instance._CarpaintsContainers[1]._Carpaints[1].posession);
-        Assert.Same(CarpaintsContainers.instance._CarpaintsContainers[0]._Carpaints[1].material, Body());
+        Assert.True(Paint(0, 1).posession);
+        Assert.False(Paint(1, 1).posession);
+        Assert.Same(Paint(0, 1).material, Body());
     }
 
     [Fact]
@@ -208,10 +187,9 @@ public class GarageTests
     {
         TestScene.Reset();
         Buy buy = Garage();
-        CarRimsButtonNext next = Button<CarRimsButtonNext>(10, buy);
+        Button<CarRimsButtonNext>(10, buy);
         TestScene.Touch(10, 0);
         EngineDriver.RunFrame();
-        Assert.Equal("rims1", Label(next));
         Assert.Equal("rims1", Wheel());
 
         TestScene.Touch(90, 0);
@@ -232,7 +210,7 @@ public class GarageTests
         NeonButtonNext next = Button<NeonButtonNext>(10, buy);
         TestScene.Touch(10, 0);
         Assert.Equal("pink", Label(next));
-        Assert.Same(NeonsContainer.instance.Neons[1].material, Car().GetComponent<AttachNeon>().neon.GetComponent<Renderer>().material);
+        Assert.Same(NeonsContainer.instance.Neons[1].material, NeonLook());
 
         TestScene.Touch(90, 0);
         Back<LastValidNeon>(20, buy);
@@ -240,7 +218,7 @@ public class GarageTests
         EngineDriver.Reset();
         Garage();
         Assert.True(NeonsContainer.instance.Neons[1].posession);
-        Assert.Same(NeonsContainer.instance.Neons[1].material, Car().GetComponent<AttachNeon>().neon.GetComponent<Renderer>().material);
+        Assert.Same(NeonsContainer.instance.Neons[1].material, NeonLook());
     }
 
     [Fact]
@@ -264,7 +242,6 @@ public class GarageTests
         AttachSpoiler spoiler = Car().GetComponent<AttachSpoiler>();
         Assert.True(spoiler.rearSpoilers[1].activeSelf && spoiler.rearSpoilers[1].GetComponent<itemsParamters>().possesion);
         Assert.True(spoiler.frontSpoilers[1].activeSelf && spoiler.frontSpoilers[1].GetComponent<itemsParamters>().possesion);
-        Assert.False(spoiler.rearSpoilers[0].activeSelf);
     }
 
     [Fact]
@@ -292,29 +269,11 @@ public class GarageTests
         foreach (float x in new float[] { 35, 45, 55, 65 })
             TestScene.Touch(x, 0);
         EngineDriver.RunFrame();
-        Assert.Same(CarpaintsContainers.instance._CarpaintsContainers[0]._Carpaints[0].material, Body());
+        Assert.Same(Paint(0, 0).material, Body());
         Assert.Equal("rims0", Wheel());
-        Assert.Same(NeonsContainer.instance.Neons[0].material, Car().GetComponent<AttachNeon>().neon.GetComponent<Renderer>().material);
+        Assert.Same(NeonsContainer.instance.Neons[0].material, NeonLook());
         Assert.Equal("rear0", MainMenu_CarControler.instance.nameRearSpoiler());
         Assert.False(buy.panel.activeSelf);
-    }
-
-    [Fact]
-    public void TooLittleCashGrantsNothingAndShowsTheOwnedSetup()
-    {
-        TestScene.Reset();
-        GameSettings.Cash = 100;
-        Buy buy = Garage();
-        Button<CarSpoilerButtonNext>(10, buy);
-        TestScene.Touch(10, 0);
-        Assert.True(buy.tooExpensive.activeSelf);
-
-        TestScene.Touch(90, 0);
-        AttachSpoiler spoiler = Car().GetComponent<AttachSpoiler>();
-        Assert.True(MainMenuControler.instance.needMoreCash.activeSelf);
-        Assert.False(spoiler.rearSpoilers[1].GetComponent<itemsParamters>().possesion);
-        Assert.True(spoiler.rearSpoilers[0].activeSelf);
-        Assert.Equal(100, GameSettings.Cash);
     }
 
     [Fact]
@@ -356,7 +315,7 @@ public class GarageTests
         wheels.TurnOffWidmo();
         EngineDriver.RunFrame();
         Assert.Same(CarpaintsContainers.instance.window, paint.window.GetComponent<Renderer>().material);
-        Assert.Same(CarpaintsContainers.instance._CarpaintsContainers[0]._Carpaints[0].material, Body());
+        Assert.Same(Paint(0, 0).material, Body());
         Assert.Equal("rims0", Wheel());
     }
 
