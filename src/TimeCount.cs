@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts timeToEnd (seconds of scaled game time) down to 0 while run is set, then sets finished.
+/// Counts timeToEnd (real seconds, so it goes on while the game is paused) down to 0 while run is set, then sets finished.
 /// </summary>
 public class TimeCount : MonoBehaviour
 {
@@ -14,7 +14,7 @@ public class TimeCount : MonoBehaviour
         if (!run)
             return;
 
-        timeToEnd -= Time.deltaTime;
+        timeToEnd -= Time.unscaledDeltaTime;
         if (timeToEnd <= 0)
         {
             timeToEnd = 0;

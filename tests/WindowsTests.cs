@@ -187,7 +187,8 @@ public class WindowsTests
         Assert.Equal(new[] { gas + 1, 0 }, new[] { GameSettings.gas, PlayerPrefs.GetInt("firstTimeGass", 1) });
         gui.GasOut(30);
         Assert.Equal(new[] { gui.GasFill.gameObject }, Open(gui));
-        Assert.True(gui.GasFill.timeCount.run && gui.GasFill.timeCount.timeToEnd == 30f);
+        EngineDriver.RunFrame(1f);
+        Assert.True(gui.GasFill.timeCount.run && gui.GasFill.timeCount.timeToEnd == 29f);
     }
 
     [Fact]

@@ -4,12 +4,14 @@ namespace UnityEngine;
 public static class Time
 {
     public static float deltaTime { get; private set; }
+    public static float unscaledDeltaTime { get; private set; }
     public static float time { get; private set; }
     public static float timeSinceLevelLoad { get; internal set; }
     public static float timeScale { get; set; } = 1f;
 
     internal static void Advance(float unscaledDelta)
     {
+        unscaledDeltaTime = unscaledDelta;
         deltaTime = unscaledDelta * timeScale;
         time += deltaTime;
         timeSinceLevelLoad += deltaTime;
@@ -17,7 +19,7 @@ public static class Time
 
     internal static void Reset()
     {
-        deltaTime = time = timeSinceLevelLoad = 0f;
+        unscaledDeltaTime = deltaTime = time = timeSinceLevelLoad = 0f;
         timeScale = 1f;
     }
 }
