@@ -59,7 +59,7 @@ public static class TestScene
     /// A touchable of type T at screen point (x, y): a unit BoxCollider on layer 13, left inactive
     /// so its fields can be set first.
     /// </summary>
-    public static T Button<T>(float x, float y) where T : Touchable
+    public static T Button<T>(float x, float y) where T : Component
     {
         GameObject go = Inactive(typeof(T).Name);
         go.layer = 13;
