@@ -30,15 +30,7 @@ public class CoreTests
         garage.AddComponent<MainMenuControler>().needMoreCash = TestScene.Inactive("needMoreCash");
         garage.SetActive(true);
 
-        GameObject go = TestScene.Inactive("buy");
-        Buy buy = go.AddComponent<Buy>();
-        buy.panel = new GameObject("panel");
-        buy.tooExpensive = new GameObject("tooExpensive");
-        buy.acceptation = new GameObject("acceptation");
-        buy.priceEX_textmesh = TestScene.Text().gameObject;
-        buy.priceACC_textmesh = TestScene.Text().gameObject;
-        go.SetActive(true);
-        return buy;
+        return TestScene.BuyPanel();
     }
 
     static AbillityPanel Panel(int index)

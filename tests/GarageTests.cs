@@ -56,14 +56,7 @@ public class GarageTests
         garage.AddComponent<TimeShiftPackAdd>();
         garage.SetActive(true);
 
-        GameObject go = TestScene.Inactive("buy");
-        Buy buy = go.AddComponent<Buy>();
-        buy.panel = new GameObject("panel");
-        buy.tooExpensive = new GameObject("tooExpensive");
-        buy.acceptation = new GameObject("acceptation");
-        buy.priceEX_textmesh = TestScene.Text().gameObject;
-        buy.priceACC_textmesh = TestScene.Text().gameObject;
-        go.SetActive(true);
+        Buy buy = TestScene.BuyPanel();
         BuyButton button = TestScene.Button<BuyButton>(90, 0);
         button.Parent = buy;
         button.gameObject.SetActive(true);

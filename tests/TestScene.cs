@@ -84,4 +84,20 @@ public static class TestScene
     {
         return Add<TextMesh>(name);
     }
+
+    /// <summary>
+    /// The buy panel with its graphics and price labels, started.
+    /// </summary>
+    public static Buy BuyPanel()
+    {
+        GameObject go = Inactive("buy");
+        Buy buy = go.AddComponent<Buy>();
+        buy.panel = new GameObject("panel");
+        buy.tooExpensive = new GameObject("tooExpensive");
+        buy.acceptation = new GameObject("acceptation");
+        buy.priceEX_textmesh = Text().gameObject;
+        buy.priceACC_textmesh = Text().gameObject;
+        go.SetActive(true);
+        return buy;
+    }
 }
