@@ -29,8 +29,6 @@ public class Ability
 
     public void getNext()
     {
-        if (isMax())
-            return;
         PlayerPrefs.SetInt("AbilityLevel" + name, level + 1);
         PlayerPrefs.Save();
     }

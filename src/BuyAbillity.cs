@@ -21,6 +21,12 @@ public class BuyAbillity : MenuButton {
 	public override void OnTouch()	
 	{
 		
+		if (!_abillityPanel.isNext())
+			return;
+		Ability a = GameSettings.abilities[_abillityPanel.index];
+		Parent.itemType = itemTypes.Ability;
+		Parent.itemId = _abillityPanel.index;
+		Parent.price = a.price[a.level + 1];
 		// Purchase must come first so UpdatePanel reads the new level.
 		Parent.buyIt();
 		

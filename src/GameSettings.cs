@@ -88,10 +88,13 @@ public static class GameSettings
         set { PlayerPrefs.SetInt("lastStars", value); }
     }
 
+    /// <summary>
+    /// Keeps the best run: a lower value leaves it as it is.
+    /// </summary>
     public static int Stars_BestScore
     {
         get { return PlayerPrefs.GetInt("Stars_BestScore", 0); }
-        set { PlayerPrefs.SetInt("Stars_BestScore", value); }
+        set { PlayerPrefs.SetInt("Stars_BestScore", System.Math.Max(value, Stars_BestScore)); }
     }
 
     public static int CashErnedForNewScore

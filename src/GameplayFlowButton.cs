@@ -77,9 +77,11 @@ public class GameplayFlowButton : MenuButtonSWRVE
 				Advertisement.Show ();
 			}
                 break;
-	        // Restart only shows an ad here; ExitHard and ContinueGameplay_OrBack do nothing
-	        // beyond base.OnTouch.
+	        // Restart runs the current level again, which reloads its scene and counts a replay;
+	        // ExitHard and ContinueGameplay_OrBack do nothing beyond base.OnTouch.
 	        case GameplayFlowButtonType.Restart:
+				TimeManager.Pause.TurnOff ();
+				LevelsManager.currentLevel.Run ();
 				if (Admob.Instance ().isInterstitialReady ())
             {
               Admob.Instance ().showInterstitial ();

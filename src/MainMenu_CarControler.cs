@@ -66,6 +66,11 @@ public class MainMenu_CarControler : MonoBehaviour {
         currentCarObject.GetComponent<CarPaintChange>().setFromIndex(PlayerPrefs.GetInt("CarpaintActive" + i, 0));
         currentCarObject.GetComponent<AttachWheels>().setFromIndex(PlayerPrefs.GetInt("RimsActive" + i, 0));
         currentCarObject.GetComponent<AttachNeon>().setFromIndex(PlayerPrefs.GetInt("NeonActive" + i, 0));
+        CarStats stats = FindObjectOfType<CarStats>();
+        if (stats != null)
+        {
+            stats.UpdatePanel(i);
+        }
     }
 
     public int nextLoopCar()

@@ -48,7 +48,7 @@ public class SWRVE_Attributes_Manager : SingletonBehaviour<SWRVE_Attributes_Mana
         if (DebugManager.SWRVE_ON)
         {
             Dictionary<string, string> attributes = new Dictionary<string, string>();
-            attributes.Add("gold", GameSettings.score.ToString());
+            attributes.Add("gold", GameSettings.Cash.ToString());
             attributes.Add("nitro", GameSettings.nitro.ToString());
             attributes.Add("shield", GameSettings.shield.ToString());
             attributes.Add("health", GameSettings.health.ToString());

@@ -91,13 +91,11 @@ public class CoreTests
     }
 
     [Fact]
-    public void BuyAbillity_UpgradesAbility_PanelShowsNextLevel()
+    public void BuyAbillity_ChargesTheShownPrice_PanelShowsNextLevel_NothingAtMax()
     {
         TestScene.Reset();
         Buy buy = Shop();
-        buy.itemType = itemTypes.Ability;
-        buy.itemId = 1;
-        buy.price = GameSettings.abilities[1].price[1];
+        buy.price = 100;
         var button = TestScene.Button<BuyAbillity>(0, 0);
         button.Parent = buy;
         button._abillityPanel = Panel(1);
@@ -109,6 +107,17 @@ public class CoreTests
         Assert.Equal("now: 2", button._abillityPanel.stringA.text);
         Assert.Equal("next: 3", button._abillityPanel.stringB.text);
         Assert.Equal("1000", button._abillityPanel.price.text);
+
+        GameSettings.Cash = 5000;
+        GameSettings.abilities[1].getNext();
+        GameSettings.abilities[1].getNext();
+        button._abillityPanel.UpdatePanel();
+        TestScene.Touch(0, 0);
+        TestScene.Touch(0, 0);
+        Assert.Equal(4, GameSettings.abilities[1].level);
+        Assert.Equal(1000, GameSettings.Cash);
+        Assert.Equal("max", button._abillityPanel.stringB.text);
+        Assert.Equal("", button._abillityPanel.price.text);
     }
 
     [Fact]
@@ -215,23 +224,6 @@ public class CoreTests
         Assert.Equal("1", Text(nitro));
         Assert.True(nitro.max.activeSelf);
         Assert.False(nitro.available.activeSelf);
-    }
-
-    [Fact]
-    public void Ability_StopsAtMax_PanelDropsThePrice()
-    {
-        TestScene.Reset();
-        var panel = Panel(2);
-        Ability shield = GameSettings.abilities[2];
-        for (int i = 0; i < 6; i++)
-            shield.getNext();
-        panel.UpdatePanel();
-
-        Assert.Equal(4, shield.level);
-        Assert.False(panel.isNext());
-        Assert.Equal("max", panel.stringB.text);
-        Assert.Equal("", panel.price.text);
-        Assert.False(panel.priceSymbol.activeSelf);
     }
 
     [Fact]

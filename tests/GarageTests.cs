@@ -141,16 +141,17 @@ public class GarageTests
     }
 
     [Fact]
-    public void CarStatsDrawOneBarPerPoint()
+    public void CarStatsFollowTheShownCarWithOneBarPerPoint()
     {
         TestScene.Reset();
-        Garage();
+        Buy buy = Garage();
         CarStats stats = TestScene.Add<CarStats>();
         stats.Name = TestScene.Text();
         stats.Agility = TestScene.Text();
         stats.DamageResistance = TestScene.Text();
         stats.Handling = TestScene.Text();
-        stats.UpdatePanel(1);
+        Button<CarButtonNext>(10, buy);
+        TestScene.Touch(10, 0);
         Assert.Equal(new[] { "car1", "agility |||", "armour ", "handling |" },
             new[] { stats.Name.text, stats.Agility.text, stats.DamageResistance.text, stats.Handling.text });
     }

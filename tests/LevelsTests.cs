@@ -55,6 +55,28 @@ public class LevelsTests
     }
 
     [Fact]
+    public void AWorseRunKeepsTheBestStarScoreAndTheLevelOpen()
+    {
+        TestScene.Reset();
+        TestScene.Add<LevelsManager>();
+        TestScene.InputManager();
+        LockerLevel locker = TestScene.Add<LockerLevel>();
+        locker.id = 2;
+        locker.lockObject = new GameObject("lock");
+        Chooser(2, 5);
+        PlayerManager player = SingletonBehaviour<PlayerManager>.instance;
+        player.stars = 5;
+        player.Save();
+        player.stars = 1;
+        player.Save();
+
+        TestScene.Touch(5, 0);
+        Assert.Equal(1, GameSettings.lastStars);
+        Assert.Equal(5, GameSettings.Stars_BestScore);
+        Assert.False(locker.lockObject.activeSelf);
+    }
+
+    [Fact]
     public void BrowsingMissionsChoosesTheCareerLevel()
     {
         TestScene.Reset();
@@ -103,6 +125,8 @@ public class LevelsTests
         var user = SwrveComponent.Instance.SDK.EventQueue.First(e => e.type == "user").payload;
         Assert.Equal("1", user["endless_Level"]);
         Assert.Equal("0", user["career_Level"]);
+        var currencies = SwrveComponent.Instance.SDK.EventQueue.First(e => e.type == "user" && e.payload.ContainsKey("gold")).payload;
+        Assert.Equal(GameSettings.Cash.ToString(), currencies["gold"]);
 
         level.Run();
         Assert.Equal(1, Level.Replay_attempts);

@@ -126,14 +126,23 @@ public class WindowsTests
     }
 
     [Fact]
-    public void RestartTouch_ShowsReadyAd_AndLoadsNext()
+    public void RestartTouch_UnpausesReloadsTheLevelCountsAReplay_ShowsReadyAd()
     {
         TestScene.Reset("level");
-        Button(Flow.Restart);
+        Gui();
+        TestScene.Add<LevelsManager>();
+        LevelsManager.last_level = LevelsManager.currentLevel;
+        int replays = Level.Replay_attempts;
+        GuiManager.FastPause();
+        GameplayFlowButton restart = Button(Flow.Restart);
         Admob.Instance().initAdmob("banner", "interstitial");
         Admob.Instance().loadInterstitial();
         int shown = Admob.Instance().interstitialsShown;
         TestScene.Touch(0, 0);
+        Assert.True(restart == null && Application.loadedLevelName == "level");
+        Assert.Equal(replays + 1, Level.Replay_attempts);
+        Assert.Equal(1, LevelsManager.currentLevel.levelStatistic.Attempts);
+        Assert.Equal(1f, Time.timeScale);
         Assert.Equal(shown + 1, Admob.Instance().interstitialsShown);
         Assert.True(Admob.Instance().isInterstitialReady());
     }
