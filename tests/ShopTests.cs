@@ -28,7 +28,8 @@ public class ShopTests
     public void MenuButtonTouchSendsItsEventAndTheAdditionalOnes()
     {
         TestScene.Reset();
-        TestScene.Add<SwrveComponent>();
+        SwrveComponent swrve = TestScene.Add<SwrveComponent>();
+        System.IO.File.Delete(swrve.eventsFile);
         TestScene.InputManager();
         GoToSelector button = TestScene.Button<GoToSelector>(100, 100);
         button.OtherMenu = TestScene.Inactive("customize");
@@ -51,6 +52,12 @@ public class ShopTests
         Assert.Equal(new[] { "ui.menu.garage.customize.paint.click", "ui.endless.shop.show" }, Queue.Select(e => e.name));
         Assert.Equal("3", Queue[0].payload["car"]);
         Assert.Empty(Queue[1].payload);
+
+        EngineDriver.RunFrame(30);
+        Assert.False(System.IO.File.Exists(swrve.eventsFile));
+        EngineDriver.RunFrame(30);
+        Assert.Contains("ui.menu.garage.customize.paint.click", System.IO.File.ReadAllText(swrve.eventsFile));
+        Assert.Empty(Queue);
     }
 
     [Fact]

@@ -280,9 +280,14 @@ public class WindowsTests
         TestScene.Reset();
         NewStart<KeepSWRVEOnLoad>();
         KeepSWRVEOnLoad first = TestScene.Add<KeepSWRVEOnLoad>();
-        Application.LoadLevel("level");
-        KeepSWRVEOnLoad second = TestScene.Add<KeepSWRVEOnLoad>();
+        first.gameObject.AddComponent<SwrveComponent>();
+        Application.LoadLevel(LevelsManager.MainMenuName);
+        GameObject copy = TestScene.Inactive("SWRVE");
+        copy.AddComponent<SwrveComponent>();
+        KeepSWRVEOnLoad second = copy.AddComponent<KeepSWRVEOnLoad>();
+        copy.SetActive(true);
         Assert.True(first != null && second == null);
+        Assert.Same(first.GetComponent<SwrveComponent>(), SwrveComponent.Instance);
     }
 
     [Fact]

@@ -12,15 +12,27 @@ public class SwrveComponent : MonoBehaviour
     public string eventsFile = "swrve_events.json";
     /// <summary>File FlushToDisk writes the queue to.</summary>
     public string cacheFile = "swrve_cache.json";
+    /// <summary>Seconds of real time between sends of the queue, once started.</summary>
+    public float sendInterval = 60;
+    float sinceSent;
 
+    /// <summary>A live Instance stays; a later copy keeps its own SDK but does not take over.</summary>
     void Awake()
     {
-        Instance = this;
+        if (Instance == null) Instance = this;
         SDK = new Swrve.SwrveSDK(this);
     }
 
     void Start()
     {
         SDK.Initialised = true;
+    }
+
+    void Update()
+    {
+        sinceSent += Time.unscaledDeltaTime;
+        if (sinceSent < sendInterval) return;
+        sinceSent = 0;
+        SDK.SendQueuedEvents();
     }
 }
