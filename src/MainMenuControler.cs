@@ -32,11 +32,6 @@ public class MainMenuControler : MonoBehaviour
         GameSettings.Save();
     }
 
-    void OnDestroy()
-    {
-        instance = null;
-    }
-
     public void NeedMoreCash(string item)
     {
         needMoreCash.SetActive(true);

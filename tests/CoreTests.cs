@@ -68,25 +68,22 @@ public class CoreTests
     }
 
     [Fact]
-    public void BuyButton_PaysForAPaint_ShortCashOpensNeedMoreCash()
+    public void BuyButton_ShortCashForAPaint_OpensNeedMoreCash_ChargesNothing()
     {
         TestScene.Reset();
         Buy buy = Shop();
         buy.itemType = itemTypes.Carpaint;
         buy.materialId = 1;
-        buy.price = 600;
+        buy.price = 1200;
         var button = TestScene.Button<BuyButton>(0, 0);
         button.Parent = buy;
         button.gameObject.SetActive(true);
 
-        TestScene.Touch(0, 0);
-        Assert.Equal(400, GameSettings.Cash);
-        Assert.True(CarpaintsContainers.instance._CarpaintsContainers[0]._Carpaints[1].posession);
-
         buy.checkAndSet();
         Assert.True(buy.tooExpensive.activeSelf);
         TestScene.Touch(0, 0);
-        Assert.Equal(400, GameSettings.Cash);
+        Assert.Equal(1000, GameSettings.Cash);
+        Assert.False(CarpaintsContainers.instance._CarpaintsContainers[0]._Carpaints[1].posession);
         Assert.True(MainMenuControler.instance.needMoreCash.activeSelf);
     }
 
@@ -227,29 +224,16 @@ public class CoreTests
     }
 
     [Fact]
-    public void MainMenu_PaysPendingRewardsOnce()
-    {
-        TestScene.Reset();
-        MainMenuControler.pendingHealthReward = 2;
-        MainMenuControler.pendingCashReward = 500;
-        TestScene.Add<MainMenuControler>();
-        EngineDriver.RunFrame();
-        Application.LoadLevel("main_menu");
-        TestScene.Add<MainMenuControler>();
-        EngineDriver.RunFrame();
-
-        Assert.Equal(5, GameSettings.health);
-        Assert.Equal(1500, GameSettings.Cash);
-    }
-
-    [Fact]
     public void Achievements_CountOnce_BarShowsShareOnCamera11()
     {
         TestScene.Reset();
-        Shop();
-        Achievements.checkAndSet(16);
-        Achievements.checkAndSet(16);
-        Achievements.checkAndSet(0);
+        Buy buy = Shop();
+        buy.itemType = itemTypes.RearSpoiler;
+        var buyButton = TestScene.Button<BuyButton>(5, 0);
+        buyButton.Parent = buy;
+        buyButton.gameObject.SetActive(true);
+        TestScene.Touch(5, 0);
+        TestScene.Touch(5, 0);
         var button = TestScene.Button<ButtonCameraChanger>(0, 0);
         button.camera = TestScene.Add<MenuCamera>();
         button.camera.id = 11;

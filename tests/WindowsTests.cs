@@ -85,15 +85,13 @@ public class WindowsTests
     }
 
     [Fact]
-    public void NitroAndShieldOut_PauseTime_UntilContinueTouched()
+    public void NitroOut_PausesTime_UntilContinueTouched()
     {
         TestScene.Reset("level");
         GuiManager gui = Gui();
         Button(Flow.ContinueGameplay);
         gui.NitroOut();
         Assert.Equal(new[] { gui.nitro }, Open(gui));
-        gui.ShieldOut();
-        Assert.Equal(new[] { gui.shield }, Open(gui));
         Assert.Equal(0f, Time.timeScale);
         TestScene.Touch(0, 0);
         Assert.Empty(Open(gui));

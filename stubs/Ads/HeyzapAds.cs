@@ -4,12 +4,10 @@ namespace Heyzap
     public static class HeyzapAds
     {
         public static string publisherId { get; private set; }
-        public static int options { get; private set; }
 
         public static void Start(string publisherId, int options)
         {
             HeyzapAds.publisherId = publisherId;
-            HeyzapAds.options = options;
         }
     }
 }

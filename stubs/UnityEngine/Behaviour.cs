@@ -1,18 +1,8 @@
-// Stand-in for the Unity engine: a component that can be enabled and disabled.
+// Stand-in for the Unity engine: a component that Unity can switch on and off; here it stays on.
 namespace UnityEngine;
 
 public class Behaviour : Component
 {
-    bool enabledField = true;
-
-    /// <summary>Sends OnEnable/OnDisable to a script on an active object when it changes.</summary>
-    public bool enabled
-    {
-        get { return enabledField; }
-        set
-        {
-            enabledField = value;
-            if (this is MonoBehaviour b && gameObject is not null) Scene.Refresh(b);
-        }
-    }
+    /// <summary>No script is switched off on its own here, so every Behaviour stays enabled.</summary>
+    public bool enabled { get; } = true;
 }

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: yield instructions and a running coroutine of a MonoBehaviour.
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine;
 
@@ -9,7 +8,7 @@ public class YieldInstruction { }
 public sealed class Coroutine : YieldInstruction
 {
     internal readonly MonoBehaviour owner;
-    readonly Stack<IEnumerator> routines = new Stack<IEnumerator>();
+    readonly IEnumerator routine;
     internal bool done, endOfFrame;
     object waitFor;
     int yieldFrame;
@@ -18,7 +17,7 @@ public sealed class Coroutine : YieldInstruction
     internal Coroutine(MonoBehaviour owner, IEnumerator routine)
     {
         this.owner = owner;
-        routines.Push(routine);
+        this.routine = routine;
     }
 
     /// <summary>Whether what it waits for (not counting the end of frame) is over.</summary>
@@ -27,37 +26,25 @@ public sealed class Coroutine : YieldInstruction
         get
         {
             if (endOfFrame) return false;
-            if (waitFor is Coroutine c) return c.done;
             if (waitFor is WWW www) return www.isDone;
             return Scene.frame > yieldFrame && Time.time >= resumeAt;
         }
     }
 
-    /// <summary>Runs on to the next yield; a nested routine runs in place until it ends.</summary>
+    /// <summary>Runs on to the next yield.</summary>
     internal void Resume()
     {
-        while (routines.Count > 0)
+        bool more = routine.MoveNext();
+        if (done) return;
+        if (!more)
         {
-            IEnumerator top = routines.Peek();
-            bool more = top.MoveNext();
-            if (done) return;
-            if (!more)
-            {
-                routines.Pop();
-                continue;
-            }
-            if (top.Current is IEnumerator nested)
-            {
-                routines.Push(nested);
-                continue;
-            }
-            waitFor = top.Current;
-            yieldFrame = Scene.frame;
-            resumeAt = waitFor is WaitForSeconds w ? Time.time + w.seconds : 0f;
-            endOfFrame = waitFor is WaitForEndOfFrame;
+            done = true;
+            Scene.coroutines.Remove(this);
             return;
         }
-        done = true;
-        Scene.coroutines.Remove(this);
+        waitFor = routine.Current;
+        yieldFrame = Scene.frame;
+        resumeAt = waitFor is WaitForSeconds w ? Time.time + w.seconds : 0f;
+        endOfFrame = waitFor is WaitForEndOfFrame;
     }
 }

@@ -7,7 +7,5 @@ public static class Debug
 {
     public static void Log(object message) { Console.WriteLine(message); }
 
-    public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
-
     public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 }

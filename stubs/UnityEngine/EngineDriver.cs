@@ -27,12 +27,6 @@ public static class EngineDriver
         foreach (MonoBehaviour b in Scene.Behaviours())
             if (b.started && b.onEnabled && !b.destroyed) Scene.Send(b, "Update");
         MouseDown();
-        foreach (var d in Scene.delayed.ToArray())
-            if (Time.time >= d.at)
-            {
-                Scene.delayed.Remove(d);
-                Scene.Destroy(d.obj);
-            }
         foreach (Coroutine c in Scene.coroutines.ToArray())
             if (!c.done && c.Ready) c.Resume();
         foreach (MonoBehaviour b in Scene.Behaviours())
@@ -60,8 +54,8 @@ public static class EngineDriver
     public static void SetTouches(params Touch[] touches) { pending = touches ?? new Touch[0]; }
 
     /// <summary>
-    /// Destroys every object (kept ones too, with OnDisable/OnDestroy), drops coroutines, touches and
-    /// delayed destroys, and starts time and the scene name afresh. PlayerPrefs stay.
+    /// Destroys every object (kept ones too, with OnDisable/OnDestroy), drops coroutines and touches,
+    /// and starts time and the scene name afresh. PlayerPrefs stay.
     /// </summary>
     public static void Reset()
     {
@@ -70,7 +64,6 @@ public static class EngineDriver
         foreach (GameObject go in Scene.objects.ToArray())
             Scene.Destroy(go);
         Scene.coroutines.Clear();
-        Scene.delayed.Clear();
         Scene.frame = 0;
         pending = new Touch[0];
         Input.touches = new Touch[0];

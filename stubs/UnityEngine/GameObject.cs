@@ -13,8 +13,6 @@ public sealed class GameObject : Object
     public string tag = "Untagged";
     public int layer;
 
-    public GameObject() : this("New Game Object") { }
-
     public GameObject(string name)
     {
         this.name = name;

@@ -1,18 +1,15 @@
-// Stand-in for the Unity engine: a material's named colours and texture offsets, held as set.
+// Stand-in for the Unity engine: a material's texture offsets, held as set; colours are not drawn nor kept.
 using System.Collections.Generic;
 
 namespace UnityEngine;
 
 public class Material : Object
 {
-    readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
     readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
     public int renderQueue { get; set; } = 2000;
 
-    public void SetColor(string name, Color value) { colors[name] = value; }
-
-    public Color GetColor(string name) { return colors.TryGetValue(name, out Color c) ? c : default; }
+    public void SetColor(string name, Color value) { }
 
     public void SetTextureOffset(string name, Vector2 value) { offsets[name] = value; }
 

@@ -33,13 +33,9 @@ public class Object
 
     public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
 
-    public static void Destroy(Object obj, float t = 0f)
-    {
-        if (t > 0f) Scene.delayed.Add((obj, Time.time + t));
-        else Scene.Destroy(obj);
-    }
+    public static void Destroy(GameObject obj) { Scene.Destroy(obj); }
 
-    public static void DestroyImmediate(Object obj) { Scene.Destroy(obj); }
+    public static void DestroyImmediate(GameObject obj) { Scene.Destroy(obj); }
 
     public static void DontDestroyOnLoad(Object target)
     {
@@ -63,10 +59,6 @@ public class Object
     public static Object Instantiate(Object original) { return Clone(original, null, null); }
 
     public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, position, rotation); }
-
-    public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, null); }
-
-    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, position, rotation); }
 
     /// <summary>
     /// Copies the original's object and its children with new component instances whose serialized

@@ -20,7 +20,7 @@ public static class Physics
                 if (c is BoxCollider box && box.enabled && Enter(ray, box, out float d) && d <= maxDistance && (!found || d < hitInfo.distance))
                 {
                     found = true;
-                    hitInfo = new RaycastHit { collider = box, distance = d, point = ray.origin + ray.direction * d };
+                    hitInfo = new RaycastHit { collider = box, distance = d };
                 }
         }
         return found;

@@ -45,12 +45,6 @@ public static class PlayerPrefs
 
     public static void SetFloat(string key, float value) { Set(key, value); }
 
-    public static string GetString(string key, string defaultValue = "") { return Prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-
-    public static void SetString(string key, string value) { Set(key, value); }
-
-    public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-
     public static void DeleteKey(string key)
     {
         Prefs.Remove(key);

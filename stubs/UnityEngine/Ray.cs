@@ -17,6 +17,5 @@ public struct RaycastHit
 {
     public Collider collider { get; internal set; }
     public Transform transform { get { return collider?.transform; } }
-    public Vector3 point { get; internal set; }
     public float distance { get; internal set; }
 }

@@ -10,7 +10,6 @@ internal static class Scene
 {
     internal static readonly List<GameObject> objects = new List<GameObject>();
     internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-    internal static readonly List<(Object obj, float at)> delayed = new List<(Object, float)>();
     internal static int frame;
     static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
@@ -25,8 +24,7 @@ internal static class Scene
     }
 
     /// <summary>
-    /// Calls the script's own method of that name (any access, the most derived one) if it has one;
-    /// a routine it returns runs as a coroutine.
+    /// Calls the script's own method of that name (any access, the most derived one) if it has one.
     /// </summary>
     internal static void Send(MonoBehaviour b, string message, params object[] args)
     {
@@ -38,8 +36,7 @@ internal static class Scene
                 m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, signature, null);
             messages[(type, message)] = m;
         }
-        if (m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null) is IEnumerator routine)
-            b.StartCoroutine(routine);
+        m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
     }
 
     internal static void Refresh(GameObject go)
@@ -90,31 +87,9 @@ internal static class Scene
     /// A GameObject goes with its children: OnDisable to enabled scripts, then OnDestroy to awoken
     /// ones, then it leaves the scene and compares equal to null.
     /// </summary>
-    internal static void Destroy(Object obj)
+    internal static void Destroy(GameObject go)
     {
-        if (obj is null || obj.destroyed) return;
-        if (obj is Component c)
-        {
-            if (c is MonoBehaviour b)
-            {
-                if (b.onEnabled)
-                {
-                    b.onEnabled = false;
-                    Send(b, "OnDisable");
-                }
-                StopCoroutines(b);
-                if (b.awoken) Send(b, "OnDestroy");
-            }
-            c.gameObject.components.Remove(c);
-            c.destroyed = true;
-            return;
-        }
-        if (obj is not GameObject go)
-        {
-            obj.destroyed = true;
-            return;
-        }
-        if (go.destroying) return;
+        if (go is null || go.destroyed || go.destroying) return;
         var all = new List<GameObject>();
         Collect(go, all);
         var scripts = new List<MonoBehaviour>();

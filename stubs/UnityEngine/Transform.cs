@@ -45,12 +45,6 @@ public class Transform : Component, IEnumerable
         set { localRotation = parentField is null ? value : Quaternion.Inverse(parentField.rotation) * value; }
     }
 
-    public Vector3 eulerAngles
-    {
-        get { return rotation.eulerAngles; }
-        set { rotation = Quaternion.Euler(value); }
-    }
-
     internal Vector3 lossyScale
     {
         get { return parentField is null ? localScale : Vector3.Scale(parentField.lossyScale, localScale); }
