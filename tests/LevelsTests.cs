@@ -29,8 +29,8 @@ public class LevelsTests
         EngineDriver.RunFrame();
     }
 
-    [Fact]
-    public void ChoosingAnEndlessLevelChecksItsStarsAndLocksAndMovesTheFrame()
+    /// <summary>The endless levels' menu with the lock over level 2, which needs 5 stars.</summary>
+    static LockerLevel EndlessLevels()
     {
         TestScene.Reset();
         TestScene.Add<LevelsManager>();
@@ -38,6 +38,13 @@ public class LevelsTests
         LockerLevel locker = TestScene.Add<LockerLevel>();
         locker.id = 2;
         locker.lockObject = new GameObject("lock");
+        return locker;
+    }
+
+    [Fact]
+    public void ChoosingAnEndlessLevelChecksItsStarsAndLocksAndMovesTheFrame()
+    {
+        LockerLevel locker = EndlessLevels();
         LevelChooser first = Chooser(0, 0), second = Chooser(2, 5);
         EngineDriver.RunFrame();
         Assert.True(first.frame.activeSelf);
@@ -57,12 +64,7 @@ public class LevelsTests
     [Fact]
     public void AWorseRunKeepsTheBestStarScoreAndTheLevelOpen()
     {
-        TestScene.Reset();
-        TestScene.Add<LevelsManager>();
-        TestScene.InputManager();
-        LockerLevel locker = TestScene.Add<LockerLevel>();
-        locker.id = 2;
-        locker.lockObject = new GameObject("lock");
+        LockerLevel locker = EndlessLevels();
         Chooser(2, 5);
         PlayerManager player = SingletonBehaviour<PlayerManager>.instance;
         player.stars = 5;
