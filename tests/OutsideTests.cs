@@ -43,7 +43,8 @@ public class OutsideTests
         {
             using TcpClient client = server.AcceptTcpClient();
             NetworkStream stream = client.GetStream();
-            stream.Read(new byte[4096], 0, 4096);
+            System.IO.StreamReader request = new System.IO.StreamReader(stream);
+            while (request.ReadLine() is { Length: > 0 }) { }
             stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok"));
         });
         int received = 0, failed = 0;
