@@ -37,8 +37,8 @@ public class CarPaintChange : MonoBehaviour {
     }
 
     public int setPrevious() {
-        // From 0 this gives -1; setPreviousLoop adds Count to wrap instead.
-        materialId = (materialId - 1) % CarpaintsContainers.instance._CarpaintsContainers[carIndex]._Carpaints.Count;
+        // Adding Count keeps the result non-negative: from 0 it wraps to the last paint.
+        materialId = (CarpaintsContainers.instance._CarpaintsContainers[carIndex]._Carpaints.Count + (materialId - 1)) % CarpaintsContainers.instance._CarpaintsContainers[carIndex]._Carpaints.Count;
         updateMaterial();
         return materialId;
     }

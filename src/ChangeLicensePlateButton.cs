@@ -115,10 +115,12 @@ public class ChangeLicensePlateButton : MenuButton {
 				
 			}
 			
-			// Subscribed on each enable and removed in OnDisable, so the handlers are not added
-			// twice.
+			// Removed before subscribing, since a rebuild on a change of owner runs this again while
+			// enabled; OnDisable removes them.
+			LicensePlatesManager.OnChangePlateEvent-=On_ChangePlate;
 			LicensePlatesManager.OnChangePlateEvent+=On_ChangePlate;
 			
+			LicensePlatesManager.OnChangePossesionEvent-=ActivateIfPlateAcquired;
 			LicensePlatesManager.OnChangePossesionEvent+=ActivateIfPlateAcquired;
 			// Re-applies the current plate so the selected button starts shaking.
 			if(LicensePlatesManager.currentPlate==myPlate){

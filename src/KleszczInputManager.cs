@@ -89,7 +89,7 @@ public class KleszczInputManager : MonoBehaviour
     {
         foreach (Touch t in Input.touches)
         {
-            // Every finger can touch objects, but only fingerId 0 starts or ends a swipe.
+            // Every finger can touch and release objects, but only fingerId 0 starts or ends a swipe.
             if (t.phase == TouchPhase.Began)
             {
                 UpdateTouch(t.position);
@@ -106,10 +106,13 @@ public class KleszczInputManager : MonoBehaviour
             {
                 UpdateHold(t.position);
             }
-            else if (t.phase == TouchPhase.Ended && t.fingerId == 0)
+            else if (t.phase == TouchPhase.Ended)
             {
                 UpdateTouchEnd(t.position);
-                UpdateSwipeEnd(t.position);
+                if (t.fingerId == 0)
+                {
+                    UpdateSwipeEnd(t.position);
+                }
             }
         }
     }

@@ -26,13 +26,15 @@ public class LevelChooser : MenuButton
 
     void Awake()
     {
-        // Subscribing in Awake lets any button's Start broadcast reach all buttons.
+        // Subscribing in Awake lets the chosen button's Start broadcast reach all buttons.
         levelChooserListener += OnEvent;
     }
 
     void Start()
     {
-        LevelChoose(LevelsManager.currentEndlessLevelId);
+        // Only the chosen level's button restores the choice on load, once and with no ad.
+        if (id == LevelsManager.currentEndlessLevelId)
+            LevelChoose(id, false);
     }
 
     void OnDestroy()
@@ -45,14 +47,14 @@ public class LevelChooser : MenuButton
         LevelChoose(id);
     }
 
-    public static void LevelChoose(int id)
+    public static void LevelChoose(int id, bool showAd = true)
     {
-        if (admob.Admob.Instance().isInterstitialReady())
+        if (showAd && admob.Admob.Instance().isInterstitialReady())
         {
             admob.Admob.Instance().showInterstitial();
             admob.Admob.Instance().loadInterstitial();
         }
-        else if (UnityEngine.Advertisements.Advertisement.IsReady())
+        else if (showAd && UnityEngine.Advertisements.Advertisement.IsReady())
         {
             UnityEngine.Advertisements.Advertisement.Show();
         }

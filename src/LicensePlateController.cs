@@ -41,9 +41,8 @@ public class LicensePlate : MonoBehaviour
     {
         foreach (GameObject licensePlate in licensePlates)
         {
-            // Start runs after OnEnable and reactivates all plates, so a hidden id 0 plate becomes
-            // visible again.
-            licensePlate.SetActive(true);
+            // Start runs after OnEnable, so it keeps the current plate's visibility: id 0 stays hidden.
+            licensePlate.SetActive(LicensePlatesManager.currentPlate.showPlate);
         }
     }
 }

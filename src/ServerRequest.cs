@@ -68,6 +68,7 @@ public class ServerRequest : MonoBehaviour {
             OnDataFailedToRecive();
             Debug.Log("WWW Error: " + link.error);
         }
+        link.Dispose();
     }
 
     void LoadNextLevel()

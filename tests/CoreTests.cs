@@ -206,6 +206,7 @@ public class CoreTests
 
         TestScene.Touch(5, 0);
         Assert.False(listener.activeSelf);
+        Assert.True(menu.activeSelf);
     }
 
     [Fact]

@@ -174,6 +174,9 @@ public class GarageTests
         Assert.True(Paint(0, 1).posession);
         Assert.False(Paint(1, 1).posession);
         Assert.Same(Paint(0, 1).material, Body());
+        CarPaintChange paint = Car().GetComponent<CarPaintChange>();
+        paint.setPrevious();
+        Assert.Equal(1, paint.setPrevious());
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using admob;
 using UnityEngine;
 using Xunit;
 
@@ -46,11 +47,16 @@ public class LevelsTests
     {
         LockerLevel locker = EndlessLevels();
         LevelChooser first = Chooser(0, 0), second = Chooser(2, 5);
+        Admob.Instance().initAdmob("banner", "interstitial");
+        Admob.Instance().loadInterstitial();
+        int shown = Admob.Instance().interstitialsShown;
         EngineDriver.RunFrame();
         Assert.True(first.frame.activeSelf);
         Assert.False(second.frame.activeSelf);
+        Assert.Equal(shown, Admob.Instance().interstitialsShown);
 
         TestScene.Touch(5, 0);
+        Assert.Equal(shown + 1, Admob.Instance().interstitialsShown);
         Assert.Equal(2, LevelsManager.currentEndlessLevelId);
         Assert.True(locker.lockObject.activeSelf);
         Assert.True(second.frame.activeSelf);
@@ -93,6 +99,7 @@ public class LevelsTests
         panel.NextRight = TestScene.Button<MissionChooseNext>(5, 0);
         panel.NextRight.IamRightButton = true;
         go.SetActive(true);
+        Assert.Same(panel, MissionPanel.instance);
         Assert.Same(LevelMode.Career, LevelsManager.CurrentMode);
         Assert.False(panel.NextLeft.gameObject.activeSelf);
 
@@ -173,6 +180,7 @@ public class LevelsTests
         EngineDriver.RunFrame();
         EngineDriver.RunFrame();
         Assert.False(template.GetComponent<Renderer>().enabled);
+        Assert.False(carPlate.activeSelf);
 
         // Plate id k sits in row k / 5, column k % 5: id 4 needs 3 stars, id 1 is owned.
         TestScene.Touch(8, 200);
@@ -184,6 +192,12 @@ public class LevelsTests
         Assert.False(template.starsIfNeeded.gameObject.activeSelf);
         Assert.True(carPlate.activeSelf);
         Assert.Equal(new Vector2(0.25f, 0), carPlate.GetComponent<Renderer>().material.GetTextureOffset("_MainTex"));
+
+        // A plate won while its button is shown rebuilds the button without subscribing it twice.
+        int handlers = LicensePlatesManager.OnChangePlateEvent.GetInvocationList().Length;
+        LicensePlatesManager.Get(9).SetPossesion();
+        LicensePlatesManager.Get(9).SetPossesion(false);
+        Assert.Equal(handlers, LicensePlatesManager.OnChangePlateEvent.GetInvocationList().Length);
     }
 
     [Fact]

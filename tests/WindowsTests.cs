@@ -64,9 +64,9 @@ public class WindowsTests
         return go;
     }
 
-    static void Frame(TouchPhase phase, float y)
+    static void Frame(TouchPhase phase, float y, int finger = 0)
     {
-        EngineDriver.SetTouches(new Touch { fingerId = 0, position = new Vector2(0, y), phase = phase });
+        EngineDriver.SetTouches(new Touch { fingerId = finger, position = new Vector2(0, y), phase = phase });
         EngineDriver.RunFrame();
     }
 
@@ -301,8 +301,9 @@ public class WindowsTests
         Frame(TouchPhase.Stationary, 0);
         Frame(TouchPhase.Ended, 0);
         Frame(TouchPhase.Ended, 3);
+        Frame(TouchPhase.Ended, 0, 1);
         KleszczInputManager.Swipe = null;
-        Assert.Equal(new[] { 1, 1, 1 }, new[] { probe.touches, probe.holds, probe.ends });
+        Assert.Equal(new[] { 1, 1, 2 }, new[] { probe.touches, probe.holds, probe.ends });
         Assert.Equal(new[] { KleszczInputManager.ESwipeDirection.UP }, swipes);
         KleszczInputManager.LockAllItemForTime(0.5f);
         TestScene.Touch(0, 0);

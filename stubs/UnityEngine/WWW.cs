@@ -1,14 +1,16 @@
-// Stand-in for the Unity engine: fetches a URL in the background; a coroutine may yield it until done.
+// Stand-in for the Unity engine: fetches a URL in the background; a coroutine may yield it until done;
+// Dispose releases the answer.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace UnityEngine;
 
-public class WWW
+public class WWW : IDisposable
 {
     static readonly HttpClient client = new HttpClient();
     readonly Task request;
+    HttpResponseMessage response;
 
     public WWW(string url) { request = Fetch(url); }
 
@@ -19,11 +21,13 @@ public class WWW
     /// <summary>Null on success, else what went wrong (a bad address, no answer, an error status).</summary>
     public string error { get; private set; }
 
+    public void Dispose() { response?.Dispose(); }
+
     async Task Fetch(string url)
     {
         try
         {
-            HttpResponseMessage response = await client.GetAsync(url).ConfigureAwait(false);
+            response = await client.GetAsync(url).ConfigureAwait(false);
             text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
             if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
         }
