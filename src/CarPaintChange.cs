@@ -37,8 +37,10 @@ public class CarPaintChange : MonoBehaviour {
     }
 
     public int setPrevious() {
-        // From 0 it wraps to the last paint, as setPreviousLoop does.
-        return setPreviousLoop();
+        // Adding Count keeps the result non-negative: from 0 it wraps to the last paint.
+        materialId = (CarpaintsContainers.instance._CarpaintsContainers[carIndex]._Carpaints.Count + (materialId - 1)) % CarpaintsContainers.instance._CarpaintsContainers[carIndex]._Carpaints.Count;
+        updateMaterial();
+        return materialId;
     }
 
     public int setPreviousLoop()
