@@ -27,9 +27,9 @@ public class ChangeLicensePlateButton : MenuButton {
 	public GameObject anchor02;
 	public bool I_AM_FIRST_BUTTON=true;
 	public int id=-1;
-	private List<ChangeLicensePlateButton> ListIfButtons=new List<ChangeLicensePlateButton>();
+	private List<ChangeLicensePlateButton> ListOfButtons=new List<ChangeLicensePlateButton>();
 	
-	bool I_M_SHACKING;
+	bool I_M_SHAKING;
 	
 	public TextMesh info;
 	public StarsInMenu starsIfNeeded;
@@ -52,8 +52,8 @@ public class ChangeLicensePlateButton : MenuButton {
 				// still true until the line below resets it.
 				ChangeLicensePlateButton button=((GameObject)Instantiate(gameObject,gameObject.transform.position,inactiveRotation)).GetComponent<ChangeLicensePlateButton>();
 				
-				button.gameObject.transform.parent=base.transform.parent;
-				button.gameObject.transform.localScale=base.transform.localScale;
+				button.gameObject.transform.parent=transform.parent;
+				button.gameObject.transform.localScale=transform.localScale;
 				button.gameObject.transform.localPosition=pos;
 				
 				// Rows tilt 3 degrees less each step down, with 2% random wobble so the plates do
@@ -63,7 +63,7 @@ public class ChangeLicensePlateButton : MenuButton {
 				
 				button.I_AM_FIRST_BUTTON=false;
 				button.id=id;
-				ListIfButtons.Add(button);
+				ListOfButtons.Add(button);
 				id++;
 				if(LicensePlatesManager.ListOfLicensePlates.Count==id){
 					// Stops both loops once every plate has a button, e.g. 7 plates make 7
@@ -91,11 +91,11 @@ public class ChangeLicensePlateButton : MenuButton {
 
 			// The cascade of entries always spreads over about 3 seconds; numberOfAvailablePlates
 			// must not be zero.
-			float skorostYankovaNaPridurkiv1sec=3f/SingletonBehaviour<LicensePlatesManager>.instance.numberOfAvailablePlates;
+			float delayPerPlate=3f/SingletonBehaviour<LicensePlatesManager>.instance.numberOfAvailablePlates;
 			
 			
 			// Staggered start: with 10 plates, id 4 starts after 0.3*4+1.6 = 2.8 seconds.
-			float delayEval=skorostYankovaNaPridurkiv1sec*id+1.6f;
+			float delayEval=delayPerPlate*id+1.6f;
 			SetTexture();
 			if(!delay)delayEval=0;
 			// Cancels any running rotation or shake before starting a new one.
@@ -141,7 +141,7 @@ public class ChangeLicensePlateButton : MenuButton {
 	void OnDisable(){
 		LicensePlatesManager.OnChangePlateEvent-=On_ChangePlate;
 		// Coroutines stop when disabled, so the shake flag is cleared to match.
-		I_M_SHACKING=false;
+		I_M_SHAKING=false;
 		LicensePlatesManager.OnChangePossesionEvent-=ActivateIfPlateAcquired;
 		
 	}
@@ -166,10 +166,10 @@ public class ChangeLicensePlateButton : MenuButton {
 		
 		// A shake is stopped and the plate snaps back to its open pose before another plate is
 		// chosen.
-		if(I_M_SHACKING){
+		if(I_M_SHAKING){
 			StopAllCoroutines();
 			I_AM_STILL=true;
-			I_M_SHACKING=false;
+			I_M_SHAKING=false;
 			this.transform.localRotation=activeRotation;
 		}
 
@@ -205,7 +205,7 @@ public class ChangeLicensePlateButton : MenuButton {
 	/// Runs until stopped; waits while an Activate or LossPosesion rotation is still running.
 	/// </summary>
 	IEnumerator ShakeChosenPlate(){
-		I_M_SHACKING=true;
+		I_M_SHAKING=true;
 		while(true){
 			while(!I_AM_STILL){
 				yield return new WaitForEndOfFrame();
@@ -265,11 +265,11 @@ public class ChangeLicensePlateButton : MenuButton {
 	
 	
 	/// <summary>
-	/// A negative start turns dealayTime into a wait; the turn then takes a quarter second.
+	/// A negative start turns delayTime into a wait; the turn then takes a quarter second.
 	/// </summary>
-	IEnumerator Activate(float dealayTime){
+	IEnumerator Activate(float delayTime){
 		I_AM_STILL=false;
-		float timeOfSmoothing=-dealayTime;
+		float timeOfSmoothing=-delayTime;
 		while(timeOfSmoothing<1){
 			timeOfSmoothing+=Time.deltaTime*4f;
 			gameObject.transform.localRotation=Quaternion.Lerp(inactiveRotation,activeRotation,timeOfSmoothing);
@@ -278,13 +278,13 @@ public class ChangeLicensePlateButton : MenuButton {
 		I_AM_STILL=true;
 	}
 	
-	IEnumerator Disactivate(float dealayTime){
-		float timeOfSmoothing=-dealayTime;
+	IEnumerator Disactivate(float delayTime){
+		float timeOfSmoothing=-delayTime;
 		while(timeOfSmoothing<1){
 			timeOfSmoothing+=Time.deltaTime*2f;
 			// Sine curve goes from closed to open and back over half a second; the fourth root
 			// holds it near open for longer.
-			gameObject.transform.localRotation=Quaternion.Lerp(inactiveRotation,activeRotation,Mathf.Pow(Mathf.Clamp01(Mathf.Sin(Mathf.Clamp01(timeOfSmoothing)*3.1415927f)),1/4f));
+			gameObject.transform.localRotation=Quaternion.Lerp(inactiveRotation,activeRotation,Mathf.Pow(Mathf.Clamp01(Mathf.Sin(Mathf.Clamp01(timeOfSmoothing)*Mathf.PI)),1/4f));
 			yield return new WaitForEndOfFrame();
 		}
 	}

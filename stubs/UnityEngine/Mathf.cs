@@ -5,6 +5,8 @@ namespace UnityEngine;
 
 public static class Mathf
 {
+    public const float PI = MathF.PI;
+
     public static float Abs(float f) { return Math.Abs(f); }
 
     public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
