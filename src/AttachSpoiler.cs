@@ -80,9 +80,9 @@ public class AttachSpoiler : MonoBehaviour
 
     public int setNextRearSpoiler()
     {
-        foreach (var VARIABLE in rearSpoilers)
+        foreach (var spoiler in rearSpoilers)
         {
-            VARIABLE.SetActive(false);
+            spoiler.SetActive(false);
         }
 
         rearSpoiler = (rearSpoiler + 1) % rearSpoilers.Length;
@@ -92,9 +92,9 @@ public class AttachSpoiler : MonoBehaviour
 
     public int setNextFrontSpoiler()
     {
-        foreach (var VARIABLE in frontSpoilers)
+        foreach (var spoiler in frontSpoilers)
         {
-            VARIABLE.SetActive(false);
+            spoiler.SetActive(false);
         }
         frontSpoiler = (frontSpoiler + 1) % frontSpoilers.Length;
         frontSpoilers[frontSpoiler].SetActive(true);
@@ -106,9 +106,9 @@ public class AttachSpoiler : MonoBehaviour
     /// </summary>
     public int setFromIndexFrontSpoiler(int index = 1)
     {
-        foreach (var VARIABLE in frontSpoilers)
+        foreach (var spoiler in frontSpoilers)
         {
-            VARIABLE.SetActive(false);
+            spoiler.SetActive(false);
         }
 
         frontSpoiler = index % frontSpoilers.Length;
@@ -118,9 +118,9 @@ public class AttachSpoiler : MonoBehaviour
 
     public int setFromIndexRearSpoiler(int index = 1)
     {
-        foreach (var VARIABLE in rearSpoilers)
+        foreach (var spoiler in rearSpoilers)
         {
-            VARIABLE.SetActive(false);
+            spoiler.SetActive(false);
         }
 
         rearSpoiler = index % rearSpoilers.Length;
@@ -131,9 +131,9 @@ public class AttachSpoiler : MonoBehaviour
     public int setValidFront()
     {
        
-        foreach (var VARIABLE in frontSpoilers)
+        foreach (var spoiler in frontSpoilers)
         {
-            VARIABLE.SetActive(false);
+            spoiler.SetActive(false);
         }
         while (!frontSpoilers[frontSpoiler].GetComponent<itemsParamters>().possesion)
         {
@@ -148,9 +148,9 @@ public class AttachSpoiler : MonoBehaviour
     public int setValidRear()
     {
        
-        foreach (var VARIABLE in rearSpoilers)
+        foreach (var spoiler in rearSpoilers)
         {
-            VARIABLE.SetActive(false);
+            spoiler.SetActive(false);
         }
 
         // Same stepping as setValidFront; ending relies on slot 0 always being owned.
