@@ -30,7 +30,7 @@ public class KleszczInputManager : MonoBehaviour
     public float swipeTreshholdY = 1f;
 
     private static float itemLockTime;
-    private static bool imteLockTimeEnabled;
+    private static bool itemLockTimeEnabled;
     public delegate void OnSwipe(ESwipeDirection swipeDirection);
     public static OnSwipe Swipe;
 
@@ -49,13 +49,13 @@ public class KleszczInputManager : MonoBehaviour
     public static void LockAllItemForTime(float sec = 0.75f)
     {
         LockAllItems();
-        imteLockTimeEnabled = true;
+        itemLockTimeEnabled = true;
         itemLockTime = sec;
     }
 
-    private static void UpdataTimeLock()
+    private static void UpdateTimeLock()
     {
-        if (!imteLockTimeEnabled)
+        if (!itemLockTimeEnabled)
             return;
 
         // Uses Time.deltaTime, so with Time.timeScale at 0 the countdown stops and the lock is
@@ -64,7 +64,7 @@ public class KleszczInputManager : MonoBehaviour
         if (itemLockTime <= 0)
         {
             itemLockTime = 0;
-            imteLockTimeEnabled = false;
+            itemLockTimeEnabled = false;
             UnlockAllItems();
         }
     }
@@ -77,7 +77,7 @@ public class KleszczInputManager : MonoBehaviour
     {
         // The timer must tick before the lock check, otherwise a timed lock would block its own
         // release.
-        UpdataTimeLock();
+        UpdateTimeLock();
 
         if (ItemsLocked)
             return;
@@ -244,15 +244,13 @@ public class KleszczInputManager : MonoBehaviour
 
         Touchable[] tts = null;
         RaycastHit hit;
-        hit = new RaycastHit();
 
         if (Physics.Raycast(ray, out hit, 150, layerMask))
         {
             tts = new Touchable[1];
-            GameObject gameObject = hit.transform.gameObject;
             // The hit collider must carry a Touchable on the same GameObject; otherwise the array
             // holds a null entry.
-            touchable = gameObject.GetComponent<Touchable>();
+            touchable = hit.transform.gameObject.GetComponent<Touchable>();
             tts[0] = touchable;
         }
         else
