@@ -9,7 +9,7 @@ public class KeepLiveLevelThings : SingletonBehaviour<KeepLiveLevelThings>
 {
 	public AudioSource mainMenuSound;
 	public List<GameObject> ThingsToManage = new List<GameObject>();
-	private IWakeUp elemntAtHand;
+	private IWakeUp elementAtHand;
 	private static bool objectCreated = false;
 
 	void Awake()
@@ -51,8 +51,8 @@ public class KeepLiveLevelThings : SingletonBehaviour<KeepLiveLevelThings>
 		{
 			// Every entry must carry an IWakeUp component, or the cast result is used without a
 			// check.
-			elemntAtHand = (IWakeUp)go.GetComponent(typeof(IWakeUp));
-			elemntAtHand.WakeUp();
+			elementAtHand = (IWakeUp)go.GetComponent(typeof(IWakeUp));
+			elementAtHand.WakeUp();
 		}
 		mainMenuSound.gameObject.SetActive(false);
 	}
@@ -61,8 +61,8 @@ public class KeepLiveLevelThings : SingletonBehaviour<KeepLiveLevelThings>
 	{
 		foreach (GameObject go in ThingsToManage)
 		{
-			elemntAtHand = (IWakeUp)go.GetComponent(typeof(IWakeUp));
-			elemntAtHand.Sleep();
+			elementAtHand = (IWakeUp)go.GetComponent(typeof(IWakeUp));
+			elementAtHand.Sleep();
 		}
 		mainMenuSound.gameObject.SetActive(true);
 	}
@@ -71,8 +71,8 @@ public class KeepLiveLevelThings : SingletonBehaviour<KeepLiveLevelThings>
 	{
 		foreach (GameObject go in ThingsToManage)
 		{
-			elemntAtHand = (IWakeUp)go.GetComponent(typeof(IWakeUp));
-			elemntAtHand.Sleep();
+			elementAtHand = (IWakeUp)go.GetComponent(typeof(IWakeUp));
+			elementAtHand.Sleep();
 		}
 		mainMenuSound.gameObject.SetActive(true);
 	}

@@ -108,18 +108,18 @@ public class LicensePlateEntity
 
     public void SetPossesion(bool acces = true)
     {
-        bool backup = false;
+        bool newlyOwned = false;
 
-        // backup is true only on a transition from not owned to owned.
+        // newlyOwned is true only on a transition from not owned to owned.
         if (this.acces != acces)
         {
             if (acces)
             {
-                backup = true;
+                newlyOwned = true;
             }
         }
 
-        if (backup && acces)
+        if (newlyOwned && acces)
         {
             LicensePlatesManager.NewLicensePlates.Add(this);
             // Invoked without a null check, so a subscriber must exist when a plate is newly
@@ -134,7 +134,7 @@ public class LicensePlateEntity
         if (LicensePlatesManager.OnChangePossesionEvent != null)
             LicensePlatesManager.OnChangePossesionEvent(this);
 
-        if (backup)
+        if (newlyOwned)
         {
             // A newly unlocked plate becomes the current one.
             LicensePlatesManager.currentPlate = this;
