@@ -37,7 +37,7 @@ public class MenuCameraListener : MonoBehaviour {
         {
             if (SingletonBehaviour<MainMenuCameraManager>.instance.current_MenuCamera_id == id)
             {
-                gameObject.SetActive(enable && true);
+                gameObject.SetActive(enable);
             }
             else
             {

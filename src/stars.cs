@@ -35,7 +35,7 @@ public class stars : MonoBehaviour {
 				stars_objects[i].transform.parent=this.transform;
 				// Stars run along the local negative x axis, each one distance further from the
 				// last.
-				stars_objects[i].transform.localPosition=-Vector3.right*distance*(float)i;
+				stars_objects[i].transform.localPosition=-Vector3.right*distance*i;
 				stars_objects[i].transform.localRotation=Quaternion.Euler(Vector3.zero);
 				stars_objects[i].transform.localScale=Vector3.one;
 			}
